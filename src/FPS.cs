@@ -18,8 +18,6 @@ public class FPS : MonoBehaviour {
 	void Update()
 	{
 		timeleft -= Time.deltaTime;
-		accum += Time.timeScale/Time.deltaTime;
-		++frames;
 		// Interval ended - start new interval
 		if( timeleft <= 0.0 )
 		{
@@ -27,6 +25,8 @@ public class FPS : MonoBehaviour {
 			accum = 0.0F;
 			frames = 0;
 		}
+		accum += Time.timeScale/Time.deltaTime;
+		++frames;
 		
 	}
 	

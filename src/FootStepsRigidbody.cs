@@ -44,7 +44,7 @@ public class FootStepsRigidbody : MonoBehaviour
 		//Walk on Concrete
 		if( ((rigidbody.velocity.magnitude > walkSpeed - error) && (rigidbody.velocity.magnitude < walkSpeed + error) && (col.gameObject.tag == "Concrete") && step) ||
 		   (rigidbody.velocity.magnitude < walkSpeed + error) && (rigidbody.velocity.magnitude > walkSpeed - error) && (col.gameObject.tag == "Untagged") && step )
-			WalkOnWood();
+			WalkOnConcrete();
 		//Run on Concrete
 		else if(((rigidbody.velocity.magnitude > runSpeed - error) && (col.gameObject.tag == "Concrete") && step) ||
 					(col.gameObject.tag == "Untagged") && (rigidbody.velocity.magnitude > runSpeed - error) && step)

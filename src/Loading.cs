@@ -32,6 +32,7 @@ public class Loading : MonoBehaviour
 				PlayerPrefs.SetInt("Language",(int)Languages.English);
 				lang = PlayerPrefs.GetInt("Language");	
 			}
+			Globals.LoadTextResource((Languages)lang);
 			// Integer Range excludes the upper bound, so only keys loading_tip_1 to loading_tip_14
 			// are picked.
 			int randomIndex = UnityEngine.Random.Range(1, 15);

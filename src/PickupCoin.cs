@@ -1,8 +1,8 @@
 /*
- * Coin bag pickup that mirrors the ammo pack. On use it runs the tutorial check, counts a coin bag
- * for the mission and plays a coin effect at the prefab's position. In arcade mode it hides its
- * colliders and renderers and reappears after PICKUP_COIN_RESPAWN_TIME seconds; otherwise it
- * destroys itself.
+ * Coin bag pickup that mirrors the ammo pack. On use it runs the tutorial check, adds m_CoinsValue
+ * coins earned and owned, counts a coin bag for the mission and plays a coin effect at the prefab's
+ * position. In arcade mode it hides its colliders and renderers and reappears after
+ * PICKUP_COIN_RESPAWN_TIME seconds; otherwise it destroys itself.
  */
 using UnityEngine;
 
@@ -16,6 +16,9 @@ public class PickupCoin : PickupBase
 	public override void Use ()
 	{
 		base.Use();
+
+		PlayerData.Instance.IncrementCoinsEarnedByValue(m_CoinsValue);
+		PlayerData.Instance.IncrementCoinsOwnedByValue(m_CoinsValue);
 
 		m_CurrentMission.IncrementItemCollectedCount(eItemsTypes.COIN_BAG);
 		m_CurrentMission.IncrementItemCollectedLocal(eItemsTypes.COIN_BAG);

@@ -385,14 +385,9 @@ public class PlayerData
 		m_ReloadCount++;	
 	}
 	
-	/// <summary>
-	/// m_CoinsOwned is still changed by the setter and incrementer, but this getter does not read
-	/// it. GetTotalPlayerCoin and every save that writes CoinsOwned therefore use the fixed value.
-	/// </summary>
 	public int GetCoinsOwned()
 	{
-		// Return the coins as 999999999 for all the time
-		return 999999999;
+		return m_CoinsOwned;
 	}
 	
 	public void SetCoinsOwned(int coins)
@@ -401,8 +396,7 @@ public class PlayerData
 	}
 	
 	/// <summary>
-	/// Coins earned from play go through here and SetCoinsOwned. Only the field changes, not what
-	/// the getter reports.
+	/// Coins earned from play go through here and SetCoinsOwned.
 	/// </summary>
 	public void IncrementCoinsOwnedByValue(int coins)
 	{
@@ -559,14 +553,9 @@ public class PlayerData
 		m_NoOfAttackBoosterAvailiable--;
 	}
 		
-	/// <summary>
-	/// Like GetCoinsOwned, this ignores m_GoldBarOwned, so GetTotalPlayerGold and the GoldBarOwned
-	/// key always see the fixed value.
-	/// </summary>
 	public int GetGoldBarOwned()
 	{
-		// Return the gold bar count as 999999999 for all the time
-		return 999999999;
+		return m_GoldBarOwned;
 	}
 	
 	public void SetGoldBarOwned(int goldbar)
@@ -579,12 +568,9 @@ public class PlayerData
 		m_GoldBarOwned+=goldbar;
 	}
 	
-	/// <summary>
-	/// Also independent of m_CoinsEarned. Each save of the CoinsEarned key stores this fixed value.
-	/// </summary>
 	public int GetCoinsEarned()
 	{
-		return 999999999;
+		return m_CoinsEarned;
 	}
 	
 	public void SetCoinsEarned(int coins)
@@ -728,8 +714,7 @@ public class PlayerData
 	}	
 	
 	/// <summary>
-	/// This group of wrappers returns the same values as the underlying getters, so the coin and
-	/// gold totals also report the fixed values.
+	/// This group of wrappers returns the same values as the underlying getters.
 	/// </summary>
 	public int GetTotalMedkitUsedInMission()
 	{
@@ -1156,12 +1141,12 @@ public class PlayerData
 		//Achievements
 		for(int a = 0; a < (int)AchievementRow.NO_OF_HOLES_IN_ACHIEVMENTROW*(int)eAchievementType.MAX; ++a)
 		{
-			PlayerPrefs.GetInt("GameCenterAchievement_"+a,m_GameCenterAchievement[a]);
+			PlayerPrefs.SetInt("GameCenterAchievement_"+a,m_GameCenterAchievement[a]);
 		}
 		
 		for (int l=0;l<(int)AchievementRow.NO_OF_HOLES_IN_ACHIEVMENTROW*(int)eAchievementType.MAX;l++)
 		{		
-			PlayerPrefs.GetInt("GameCenterLeaderBoard_"+l,m_GameCenterLeaderBoard[l]);
+			PlayerPrefs.SetInt("GameCenterLeaderBoard_"+l,m_GameCenterLeaderBoard[l]);
 		}
 		
 		for(int f =0 ; f < 3 ; ++f)
@@ -1553,8 +1538,7 @@ public class PlayerData
 	}
 	
 	/// <summary>
-	/// Writes only the three currency keys. Because of the getters, these are always the fixed
-	/// values.
+	/// Writes only the three currency keys.
 	/// </summary>
 	public void SaveCoinAndGoldBarData()
 	{

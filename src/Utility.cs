@@ -1,8 +1,17 @@
+/*
+ * Static helpers: finds a transform by name anywhere under a parent, and loads a resource.
+ */
 using UnityEngine;
 
 
-public static class MyUtility
+public static class Utility
 {
+    // Loads an asset from Resources; no bundles are built, so bundle is not read.
+    public static Object LoadResource(string path, object bundle)
+    {
+        return Resources.Load(path);
+    }
+
     public static Transform FindTransform(Transform parent, string name, bool bLogError = false)
     {
         Transform t = FindTransformRec(parent, name);
