@@ -17,8 +17,8 @@ namespace UnityEngine
 		string m_tag = "Untagged";
 
 		public GameObject() : this("New Game Object") { }
-		public GameObject(string name) : this(name, true, true) { }
-		internal GameObject(string name, bool inScene, bool unused)
+		public GameObject(string name) : this(name, true) { }
+		internal GameObject(string name, bool inScene)
 		{
 			this.name = name;
 			m_transform = new Transform();
@@ -126,7 +126,5 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
-		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 	}
 }

@@ -210,7 +210,7 @@ namespace UnityEngine
 
 		static GameObject Copy(GameObject src, Transform parent, Dictionary<Object, Object> map, List<GameObject> made)
 		{
-			GameObject go = new GameObject(src.name, true, false);
+			GameObject go = new GameObject(src.name, true);
 			go.tag = src.tag;
 			go.layer = src.layer;
 			go.m_active = src.active;

@@ -170,7 +170,7 @@ namespace UnityEngine
 			if (File.Exists(Path.Combine(root, path + ".prefab")))
 			{
 				if (!s_templates.TryGetValue(path, out GameObject go) || !go)
-					s_templates[path] = go = new GameObject(name, false, false);
+					s_templates[path] = go = new GameObject(name, false);
 				return go;
 			}
 			return null;
