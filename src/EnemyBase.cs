@@ -115,11 +115,6 @@ public class EnemyBase : MonoBehaviour
 		m_currentState.Enter();
 	}
 
-	public EnemyState GetCurrentState()
-	{
-		return m_currentState;
-	}
-
 	public eAnimType GetCurrentAnimType()
 	{
 		return m_animType;

@@ -141,7 +141,13 @@ public class EnemyTests
 
 	int State()
 	{
-		return m_enemy.GetCurrentState().GetID();
+		return CurrentState().GetID();
+	}
+
+	// The state the enemy runs now; nothing in the game reads it from outside.
+	EnemyState CurrentState()
+	{
+		return (EnemyState)typeof(EnemyBase).GetField("m_currentState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(m_enemy);
 	}
 
 	void RunUntilState(int id, int maxFrames)
@@ -220,7 +226,7 @@ public class EnemyTests
 		m_cover.m_fireDelayMax = 0.0f;
 		RunUntilState(EnemyBase.STATE_COVER_CROUCHED, 3);
 
-		EnemyState state = m_enemy.GetCurrentState();
+		EnemyState state = CurrentState();
 		state.PlayHurtAnimation(eDamageType.DT_SHOT_GUN, Vector3.forward, 10);
 		Assert.True(m_anim.IsPlaying("hurt_shotgun_crouched"));
 		Host.RunFrames(4, DT);
@@ -244,7 +250,7 @@ public class EnemyTests
 		Host.RunFrame(DT);
 		Assert.Equal(EnemyBase.STATE_COVER_STANDING, State());
 		Assert.Equal(eAnimType.WA_NORMAL, m_enemy.GetCurrentAnimType());
-		m_enemy.GetCurrentState().PlayHurtAnimation(eDamageType.DT_SHOT_GUN, Vector3.forward, 10);
+		CurrentState().PlayHurtAnimation(eDamageType.DT_SHOT_GUN, Vector3.forward, 10);
 		Assert.True(m_anim.IsPlaying("hurt_shotgun"));
 	}
 
