@@ -28,11 +28,6 @@ public static class IABAndroidManager
 		if (billingSupportedEvent != null) billingSupportedEvent(isSupported);
 	}
 
-	public static void RaisePurchaseSignatureVerified(string signedData, string signature)
-	{
-		if (purchaseSignatureVerifiedEvent != null) purchaseSignatureVerifiedEvent(signedData, signature);
-	}
-
 	public static void RaisePurchaseSucceeded(string productId)
 	{
 		if (purchaseSucceededEvent != null) purchaseSucceededEvent(productId);
@@ -43,25 +38,11 @@ public static class IABAndroidManager
 		if (purchaseCancelledEvent != null) purchaseCancelledEvent(productId);
 	}
 
-	public static void RaisePurchaseRefunded(string productId)
-	{
-		if (purchaseRefundedEvent != null) purchaseRefundedEvent(productId);
-	}
-
 	public static void RaisePurchaseFailed(string productId)
 	{
 		if (purchaseFailedEvent != null) purchaseFailedEvent(productId);
 	}
 
-	public static void RaiseTransactionsRestored()
-	{
-		if (transactionsRestoredEvent != null) transactionsRestoredEvent();
-	}
-
-	public static void RaiseTransactionRestoreFailed(string error)
-	{
-		if (transactionRestoreFailedEvent != null) transactionRestoreFailedEvent(error);
-	}
 }
 
 // Stands in for the Google Play billing plugin; init keeps the key and raises nothing.
