@@ -1077,7 +1077,7 @@ public class PlayerData
 		PlayerPrefs.SetInt("TotalEnemyKilled"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetNoOfEnemyKilled());
 		PlayerPrefs.SetInt("MaxKillMultiplier"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetMaxKillMultiplier());
 		PlayerPrefs.SetInt("MaxHeadShotInRow"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetMaxHeadShotInRow());
-		PlayerPrefs.SetInt("TimeSpentInEachLevelInSec"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetBestTimeToCompleteMissionInSecs());
+		PlayerPrefs.SetInt("TimeSpentInEachLevelInSec"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetTimeSpentInEachLevelInSec());
 		PlayerPrefs.SetInt("NoOfAchievementUnlocked"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetNoOfAchievementUnlocked());
 		PlayerPrefs.SetInt("NoOfTimeMissionPlayed"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetNoOfTimeMissionPlayed());
 		PlayerPrefs.SetInt("MissionFailureCount"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetMissionFailureCount());
@@ -1188,7 +1188,7 @@ public class PlayerData
 				PlayerPrefs.SetInt("TotalEnemyKilled"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetNoOfEnemyKilled());
 				PlayerPrefs.SetInt("MaxKillMultiplier"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetMaxKillMultiplier());
 				PlayerPrefs.SetInt("MaxHeadShotInRow"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetMaxHeadShotInRow());
-				PlayerPrefs.SetInt("TimeSpentInEachLevelInSec"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetBestTimeToCompleteMissionInSecs());
+				PlayerPrefs.SetInt("TimeSpentInEachLevelInSec"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetTimeSpentInEachLevelInSec());
 				PlayerPrefs.SetInt("NoOfAchievementUnlocked"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetNoOfAchievementUnlocked());
 				PlayerPrefs.SetInt("NoOfTimeMissionPlayed"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetNoOfTimeMissionPlayed());
 				PlayerPrefs.SetInt("MissionFailureCount"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetMissionFailureCount());
@@ -1553,7 +1553,7 @@ public class PlayerData
 		{
 			for( int m = 0; m < m_MissionCountPerFantasy[f];++m )
 			{
-				PlayerPrefs.SetInt("TimeSpentInEachLevelInSec"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetBestTimeToCompleteMissionInSecs());
+				PlayerPrefs.SetInt("TimeSpentInEachLevelInSec"+f+"_"+m,m_FantasyData[f].m_MissionData[m].GetTimeSpentInEachLevelInSec());
 			}
 		}
 	}

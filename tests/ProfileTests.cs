@@ -64,6 +64,8 @@ public class ProfileTests
 		Mission(0, 3).SetNoOfEnemyKilled(12);
 		Mission(0, 3).SetGradeEarned(eGrades.GRADE_A);
 		Mission(0, 3).SetMissionElapsedTime(140.5f);
+		Mission(0, 3).SetBestTimeToCompleteMissionInSecs(120);
+		Mission(0, 3).SetTimeSpentInEachLevelInSec(500);
 		Mission(0, 3).setObjectiveCompleted(1, 1);
 		p.m_GameCenter.UnlockAchievement(eAchievement.MEDICS);
 		p.m_GameCenterLeaderBoard[3] = 95;
@@ -89,6 +91,8 @@ public class ProfileTests
 		Assert.Equal(12, Mission(0, 3).GetNoOfEnemyKilled());
 		Assert.Equal(eGrades.GRADE_A, Mission(0, 3).GetGradeEarned());
 		Assert.Equal(140.5f, Mission(0, 3).GetMissionElapsedTime());
+		Assert.Equal(120, Mission(0, 3).GetBestTimeToCompleteMissionInSecs());
+		Assert.Equal(500, p.GetTotalGamePlayTime());
 		Assert.Equal(1, p.TotalObjectivesCompleted());
 		Assert.Equal(1, p.m_GameCenterAchievement[(int)eAchievement.MEDICS]);
 		Assert.Equal(95, p.m_GameCenterLeaderBoard[3]);
