@@ -188,25 +188,26 @@ public class ProfileTests
 		Assert.Equal(eBankItemsTypes.PLAYHAVEN, offers[7].GetBankItemType());
 	}
 
-	// The player and the level's GradeCheck, after its Start has run through the frames.
-	static GradeCheck StartGradeCheck()
+	// The player and the level's GradeCheck, after its Start has run through the frames, on a
+	// mission with 15 damage of 100 health, 140 s of 300 s and 100 shots fired.
+	static GradeCheck StartGradeCheck(out MissionData mission)
 	{
+		Start();
 		new GameObject("Player").AddComponent<CharDamage>();
 		GradeCheck grade = new GameObject("GradeCheck").AddComponent<GradeCheck>();
 		Host.RunFrames(3, 0.1f);
+		mission = Mission(0, 0);
+		mission.SetDamageTakenByPlayer(15);
+		mission.SetMissionElapsedTime(140);
+		mission.SetTotalBulletsFiredInMission(100);
 		return grade;
 	}
 
 	[Fact]
 	public void MissionIsGradedAndPlayerLevelledFromGradeData()
 	{
-		Start();
-		GradeCheck grade = StartGradeCheck();
-		MissionData mission = Mission(0, 0);
-		// 15 damage of 100 health, 140 s of 300 s, 85 hits of 100 shots.
-		mission.SetDamageTakenByPlayer(15);
-		mission.SetMissionElapsedTime(140);
-		mission.SetTotalBulletsFiredInMission(100);
+		GradeCheck grade = StartGradeCheck(out MissionData mission);
+		// 85 hits of 100 shots.
 		mission.SetTotalBulletsHitTargetInMission(85);
 		Assert.Equal(eGrades.GRADE_A_PLUS, grade.CheckForGradeResult());
 
@@ -218,12 +219,7 @@ public class ProfileTests
 	[Fact]
 	public void GradeRowsNeedAccuracyAboveTheirFloorAndAllThreeLimits()
 	{
-		Start();
-		GradeCheck grade = StartGradeCheck();
-		MissionData mission = Mission(0, 0);
-		mission.SetDamageTakenByPlayer(15);
-		mission.SetMissionElapsedTime(140);
-		mission.SetTotalBulletsFiredInMission(100);
+		GradeCheck grade = StartGradeCheck(out MissionData mission);
 		// Exactly 80 is not above the top row's 80: the next row, A, is met.
 		mission.SetTotalBulletsHitTargetInMission(80);
 		Assert.Equal(eGrades.GRADE_A, grade.CheckForGradeResult());
