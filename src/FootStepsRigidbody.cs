@@ -90,7 +90,7 @@ public class FootStepsRigidbody : MonoBehaviour
 								else
 								{
 									//Walk on Common
-									if((rigidbody.velocity.magnitude > walkSpeed - error) && (rigidbody.velocity.magnitude < walkSpeed + error) && (col.gameObject.tag == "Metal") && step )
+									if((rigidbody.velocity.magnitude > walkSpeed - error) && (rigidbody.velocity.magnitude < walkSpeed + error) && (col.gameObject.tag == "Common") && step )
 									{
 										Globals.DEBUG_LOG("Common Walk Sound!");
 											WalkOnCommon();
@@ -98,7 +98,7 @@ public class FootStepsRigidbody : MonoBehaviour
 									else
 									{
 										//Run on Common
-										if((rigidbody.velocity.magnitude > runSpeed - error) && (col.gameObject.tag == "Metal") && step)
+										if((rigidbody.velocity.magnitude > runSpeed - error) && (col.gameObject.tag == "Common") && step)
 										{
 											{
 												Globals.DEBUG_LOG("Common Run Sound!");

@@ -408,7 +408,8 @@ public class PlayerTests
 		// tag, speed, clip, volume before gSoundVol
 		var cases = new (string, float, string, float)[] { ("Concrete", 4, "concrete", 1), ("Untagged", 4, "concrete", 1),
 			("Concrete", 7, "concrete", 0.3f), ("Wood", 4, "wood", 0.1f), ("Wood", 7, "wood", 0.3f), ("Dirt", 4, "dirt", 0.1f),
-			("Dirt", 7, "dirt", 0.3f), ("Metal", 4, "metal", 0.1f), ("Metal", 7, "metal", 0.3f) };
+			("Dirt", 7, "dirt", 0.3f), ("Metal", 4, "metal", 0.1f), ("Metal", 7, "metal", 0.3f),
+			("Common", 4, "common", 1), ("Common", 7, "common", 0.3f) };
 		foreach (var (tag, speed, clip, volume) in cases)
 		{
 			audio.Stop();
@@ -419,11 +420,11 @@ public class PlayerTests
 			Assert.Equal(volume * 0.5f, audio.volume, 4);
 		}
 
-		// The metal run's clip still plays: a wood walk waits for it to end.
+		// The common run's clip still plays: a wood walk waits for it to end.
 		player.rigidbody.velocity = new Vector3(4, 0, 0);
 		GameObject wood = Make("ground", "Wood");
 		player.SendMessage("OnCollisionStay", new Collision(wood));
-		Assert.Equal("metal", audio.clip.name);
+		Assert.Equal("common", audio.clip.name);
 		Host.RunFrames(25, 0.02f);
 		player.SendMessage("OnCollisionStay", new Collision(wood));
 		Assert.Equal("wood", audio.clip.name);
