@@ -1,7 +1,8 @@
 /*
  * An enemy: it follows its route follower, creates its states (idle, run, and firing from a
  * crouched or a standing cover) and runs the current one each frame, switching from the follower:
- * run while it moves, fire from the cover it stands at, idle otherwise. It holds what the states
+ * fire from the cover it stands at, run otherwise (it starts idle; the run state plays the idle
+ * clip where the follower stops at a plain node). It holds what the states
  * use: the model and its bones, hurt and fire clips, aim and damage values, and the gun's sound,
  * muzzle flash and tracer.
  */
@@ -72,12 +73,8 @@ public class EnemyBase : MonoBehaviour
 	{
 		transform.position = m_follower.transform.position;
 		transform.rotation = m_follower.transform.rotation;
-		int next = STATE_IDLE;
-		if (m_followerComp.IsMoving() == true)
-		{
-			next = STATE_RUN;
-		}
-		else
+		int next = STATE_RUN;
+		if (m_followerComp.IsMoving() == false)
 		{
 			RouteCover cover = m_followerComp.GetCoverNode().GetComponent<RouteCover>();
 			if (cover != null)

@@ -1,6 +1,7 @@
 /*
- * Projects an enemy's tracer position to screen coordinates each frame for drawing a fire marker
- * there; Start sizes the dot from the center texture and sets up a blink timer.
+ * Projects an enemy's tracer position to screen coordinates each frame and draws a fire marker
+ * there while the tracer shows; Start sizes the dot from the center texture and sets up a blink
+ * timer.
  */
 using UnityEngine;
 
@@ -44,5 +45,18 @@ public class FireIndication : MonoBehaviour
         m_screenPos.x = m_screenPos.x  - 2;
         // Screen y is flipped to the top-left origin that GUI drawing uses.
         m_screenPos.y = Screen.height - m_screenPos.y;
+    }
+
+    /// <summary>
+    /// Draws the center dot, DOT_SIZE wide and centred on the tracer's screen position, while the
+    /// tracer of the shot it marks shows.
+    /// </summary>
+    void OnGUI()
+    {
+        if (m_enemy.m_tracer.active == false)
+        {
+            return;
+        }
+        GUI.DrawTexture(new Rect(m_screenPos.x - DOT_SIZE_HALF, m_screenPos.y - DOT_SIZE_HALF, DOT_SIZE, DOT_SIZE), m_center);
     }
 }

@@ -9,8 +9,9 @@ public class EnemyTests
 {
 	const float DT = 0.05f;
 
-	// A level: the player on layer 8 with a 1x2x1 box at (10,0,10); an enemy following a route from
-	// (-4,0,0) to a cover at the origin and on to (4,0,0), running at 4 units a second along +x.
+	// A level: the player on layer 8 with a 1x2x1 box at (10,0,10); an enemy with the "_mp7" weapon
+	// suffix following a route from (-4,0,0) to a cover at the origin and on to (4,0,0), running at 4
+	// units a second along +x.
 	GameObject m_player;
 	EnemyBase m_enemy;
 	Animation m_anim;
@@ -104,6 +105,7 @@ public class EnemyTests
 		enemy.AddComponent<AudioSource>();
 		m_enemy = enemy.AddComponent<EnemyBase>();
 		m_enemy.m_follower = m_follower.gameObject;
+		m_enemy.m_WeaponAnimPadding = "_mp7";
 		m_enemy.m_enemyModel = Child(enemy, "model", Vector3.zero);
 		m_anim = m_enemy.m_enemyModel.AddComponent<Animation>();
 		m_enemy.m_rootBone = Child(m_enemy.m_enemyModel, "root", new Vector3(0, 1, 0)).transform;
@@ -118,7 +120,7 @@ public class EnemyTests
 		m_enemy.m_fireSound.length = 0.1f;
 		foreach (string name in new string[] { "idle", "run", "crouch_down", "crouch_walk" })
 		{
-			Clip(m_anim, name, 1.0f, WrapMode.Loop);
+			Clip(m_anim, name + "_mp7", 1.0f, WrapMode.Loop);
 		}
 		foreach (string name in new string[] { "hurt", "hurt1", "hurt2", "hurt_crouched", "hurt_crouched1", "hurt_crouched2" })
 		{
@@ -167,6 +169,10 @@ public class EnemyTests
 	public void EnemyRunsToCoverFiresBurstsAtThePlayerAndMovesOn()
 	{
 		MakeLevel();
+		// A plain node on the way to the cover.
+		GameObject plain = new GameObject("plain");
+		plain.transform.position = new Vector3(-2, 0, 0);
+		m_follower.m_nodes = new GameObject[] { plain, m_follower.m_nodes[0], m_follower.m_nodes[1] };
 		MakeEnemy();
 		// Each cover shot is doubled, and every other one (even counts left) only draws a tracer;
 		// the 1 s delay is halved.
@@ -174,11 +180,11 @@ public class EnemyTests
 		EnemyGlobal.gFireDelayMultiplier = 2.0f;
 		Host.RunFrames(5, DT);
 		Assert.Equal(EnemyBase.STATE_RUN, State());
-		Assert.True(m_anim.IsPlaying("run"));
+		Assert.True(m_anim.IsPlaying("run_mp7"));
 
 		RunUntilState(EnemyBase.STATE_COVER_CROUCHED, 30);
 		Assert.Equal(eAnimType.WA_CROUCHED, m_enemy.GetCurrentAnimType());
-		Assert.True(m_anim.IsPlaying("crouch_down"));
+		Assert.True(m_anim.IsPlaying("crouch_down_mp7"));
 		// Nothing fires within the 0.5 s delay.
 		Host.RunFrames(8, DT);
 		Assert.False(m_enemy.m_tracer.active);
@@ -209,10 +215,13 @@ public class EnemyTests
 		// The hit came from behind and to the left of the player's view.
 		Assert.True(arrowShown);
 
-		// One sequence is the cover's count: the follower moves on, and at the route's end it idles.
+		// One sequence is the cover's count: the follower moves on, and at the route's plain last
+		// node it plays idle, not run.
 		Assert.Equal(EnemyBase.STATE_RUN, State());
-		RunUntilState(EnemyBase.STATE_IDLE, 30);
+		Host.RunFrames(30, DT);
 		Assert.Equal(new Vector3(4, 0, 0), m_enemy.transform.position);
+		Assert.True(m_anim.IsPlaying("idle_mp7"));
+		Assert.False(m_anim.IsPlaying("run_mp7"));
 	}
 
 	[Fact]
@@ -286,7 +295,7 @@ public class EnemyTests
 	}
 
 	[Fact]
-	public void FireIndicationFollowsTheTracerOnScreen()
+	public void FireIndicationDrawsTheCenterDotAtTheTracerOnlyWhileItShows()
 	{
 		MakeLevel(false);
 		GameObject startup = new GameObject("Startup");
@@ -294,22 +303,36 @@ public class EnemyTests
 		GameObject cam = new GameObject("camera");
 		cam.transform.position = new Vector3(0, 1.5f, -10);
 		Camera camera = cam.AddComponent<Camera>();
+		// The enemy stands at its cover in view and fires at once.
+		m_start = Vector3.zero;
+		m_follower.transform.position = m_start;
+		m_cover.m_fireDelayMin = 0.0f;
+		m_cover.m_fireDelayMax = 0.0f;
 		MakeEnemy();
 		FireIndication indication = m_enemy.gameObject.AddComponent<FireIndication>();
 		indication.m_center = new Texture2D(16, 16);
-		System.Reflection.FieldInfo screenPos = typeof(FireIndication).GetField("m_screenPos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		indication.m_center.name = "center";
 
-		float lastX = float.MinValue;
-		for (int i = 0; i < 10; i++)
+		int shotFrames = 0;
+		int quietFrames = 0;
+		for (int i = 0; i < 40; i++)
 		{
 			Host.RunFrame(DT);
+			if (m_enemy.m_tracer.active == false)
+			{
+				Assert.Empty(Host.GuiTextures);
+				quietFrames++;
+				continue;
+			}
 			Vector3 expected = camera.WorldToScreenPoint(m_enemy.m_tracer.transform.position);
-			Vector3 shown = (Vector3)screenPos.GetValue(indication);
-			Assert.Equal(expected.x - 2, shown.x, 3);
-			Assert.Equal(Screen.height - expected.y, shown.y, 3);
-			// The enemy runs along +x, and the marker moves right with it.
-			Assert.True(shown.x > lastX);
-			lastX = shown.x;
+			Assert.Equal(new[] { "center" }, Host.GuiTextures);
+			Rect dot = Host.GuiTextureRects[0];
+			Assert.Equal(16.0f, dot.width);
+			Assert.Equal(expected.x - 2, dot.x + 8, 3);
+			Assert.Equal(Screen.height - expected.y, dot.y + 8, 3);
+			shotFrames++;
 		}
+		Assert.True(shotFrames > 0);
+		Assert.True(quietFrames > 0);
 	}
 }

@@ -31,10 +31,11 @@ namespace UnityEngine
 		public static readonly List<string> LevelsLoaded = new List<string>();
 		public static string LastLevelLoaded { get { return LevelsLoaded.Count > 0 ? LevelsLoaded[LevelsLoaded.Count - 1] : null; } }
 		public static bool QuitRequested { get; set; }
-		// What OnGUI drew in the last frame: label texts, texture names and the GUI.color of each texture.
+		// What OnGUI drew in the last frame: label texts, texture names and the GUI.color and Rect of each texture.
 		public static readonly List<string> GuiLabels = new List<string>();
 		public static readonly List<string> GuiTextures = new List<string>();
 		public static readonly List<Color> GuiTextureColors = new List<Color>();
+		public static readonly List<Rect> GuiTextureRects = new List<Rect>();
 		// URLs of every WWW made, and every movie played, in order.
 		public static readonly List<string> WwwRequests = new List<string>();
 		public static readonly List<string> MoviesPlayed = new List<string>();
@@ -99,6 +100,7 @@ namespace UnityEngine
 			GuiLabels.Clear();
 			GuiTextures.Clear();
 			GuiTextureColors.Clear();
+			GuiTextureRects.Clear();
 			GUI.color = Color.white;
 			WwwRequests.Clear();
 			MoviesPlayed.Clear();
@@ -152,6 +154,7 @@ namespace UnityEngine
 				GuiLabels.Clear();
 				GuiTextures.Clear();
 				GuiTextureColors.Clear();
+				GuiTextureRects.Clear();
 				GUI.color = Color.white;
 				Call("OnGUI");
 				RunDestroys();

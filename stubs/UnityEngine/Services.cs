@@ -265,6 +265,7 @@ namespace UnityEngine
 		{
 			Host.GuiTextures.Add(image is null ? null : image.name);
 			Host.GuiTextureColors.Add(color);
+			Host.GuiTextureRects.Add(position);
 		}
 	}
 
