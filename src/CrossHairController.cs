@@ -171,7 +171,9 @@ public class CrossHairController : MonoBehaviour
 	 */
 	public void deActivate()
 	{
-		// Re-runs initialize, which hides the five pieces while the root stays active.
+		// Re-runs initialize, which hides the five pieces while the root stays active, and stops
+		// the spread and hurt marker until activate runs again.
+		m_isActive = false;
 		initialize();
 	}
 	
@@ -184,8 +186,8 @@ public class CrossHairController : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		// m_wBase is set only by activate, so Update depends on activate having run first.
-		if(m_wBase.m_CharDamage == null)
+		// m_wBase is set only by activate, so Update does nothing until activate has run.
+		if(m_wBase == null || m_wBase.m_CharDamage == null)
 		{
 			return;
 		}

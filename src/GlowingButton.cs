@@ -107,7 +107,7 @@ public class GlowingButton : MonoBehaviour {
 				c.a = factor;	
 			}
 			
-			buttonComp.SetColor(new Color(factor,factor,factor,1));
+			buttonComp.SetColor(c);
 		}
 
 		if(compGUITex != null)
@@ -160,7 +160,7 @@ public class GlowingButton : MonoBehaviour {
 				c.a = factor;	
 			}
 			
-			compProgressBar.SetColor(new Color(factor,factor,factor,1));	
+			compProgressBar.SetColor(c);	
 		}
 	}
 	

@@ -92,8 +92,8 @@ public class GradeCheck : MonoBehaviour
 																		,LoadAssetBundles.abMenuPrefabs);
 
 		// Each line holds a grade name, damage fraction, time fraction, accuracy and bonus. The
-		// name must parse as eGrades, and its value must be below 5 to fit m_Grades. Numbers are
-		// parsed with the current culture, and a later line with the same name overwrites an
+		// name must parse as eGrades, and its value must be below 5 to fit m_Grades. Fractions are
+		// parsed with a dot in any culture, and a later line with the same name overwrites an
 		// earlier one.
 		string[] loadedGradeData = m_GradesData.ToString().Split('\n');
 
@@ -102,10 +102,10 @@ public class GradeCheck : MonoBehaviour
 			string[] defaultGradedata = str.Split(',');
 			
 			m_Grades[(int)System.Enum.Parse(typeof(eGrades), defaultGradedata[0])].m_DamageTaken
-			= (float)System.Convert.ToDouble(defaultGradedata[1]);
+			= (float)System.Convert.ToDouble(defaultGradedata[1], System.Globalization.CultureInfo.InvariantCulture);
 
 			m_Grades[(int)System.Enum.Parse(typeof(eGrades), defaultGradedata[0])].m_TimeLimit
-			= (float)System.Convert.ToDouble(defaultGradedata[2]);
+			= (float)System.Convert.ToDouble(defaultGradedata[2], System.Globalization.CultureInfo.InvariantCulture);
 
 			m_Grades[(int)System.Enum.Parse(typeof(eGrades), defaultGradedata[0])].m_MissionAccuracy
 			= System.Convert.ToInt32(defaultGradedata[3]);

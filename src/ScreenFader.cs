@@ -57,7 +57,7 @@ public class ScreenFader : MonoBehaviour {
 		
 		if(m_fadeType == eFadeType.FADE_OUT)
 		{
-			m_alpha -= Time.deltaTime;
+			m_alpha -= m_fadeSpeed * Time.deltaTime;
 			if(m_alpha <= 0.0f)
 			{
 				m_alpha = 0.0f;
@@ -71,7 +71,7 @@ public class ScreenFader : MonoBehaviour {
 		}
 		else
 		{
-			m_alpha += Time.deltaTime;
+			m_alpha += m_fadeSpeed * Time.deltaTime;
 			if(m_alpha >= 1.0f)
 			{
 				if(!m_fadeComplete)

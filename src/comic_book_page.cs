@@ -116,13 +116,13 @@ public class comic_book_page : MonoBehaviour {
         string[] lines = null;
 
         TextAsset asset = Utility.LoadResource("ConfigData/comicbook/" + this.transform.name + ".cb", LoadAssetBundles.abMenuPrefabs) as TextAsset; 
-        lines = asset.text.Split('\n');  
+        lines = asset.text.Replace("\r", "").Split('\n');  
         foreach (string line in lines)
         {
             if (!line.StartsWith("#") && line != string.Empty)
             {
                 string[] elements = line.Split(',');
-                float fvalue = (float)System.Convert.ToDouble(elements[1]);
+                float fvalue = (float)System.Convert.ToDouble(elements[1], System.Globalization.CultureInfo.InvariantCulture);
                 switch (elements[0])
                 {
                     case "pase1_panel1_1":
@@ -236,16 +236,16 @@ public class comic_book_page : MonoBehaviour {
 
 
     /// <summary>
-    /// Appends the named panel at the next index and hides it until its turn; the index moves on
-    /// even when no object has that name, and that slot is left null.
+    /// Appends the named panel at the next index and hides it until its turn; a panel with no
+    /// object of that name is left out of the queue.
     /// </summary>
     private void AddGO(int iPanelNo, int iPanelmsgs)
     {
-        paseObjectsCount = paseObjectsCount + 1;
         string tmpStr = PanelStrName + iPanelNo + "_" + iPanelmsgs;
         GameObject tmpGo = GameObject.Find("" + tmpStr);
         if (tmpGo != null)
         {
+            paseObjectsCount = paseObjectsCount + 1;
             paseObjects[paseObjectsCount] = tmpGo;
             tmpGo.SetActiveRecursively(false);
         }

@@ -118,7 +118,8 @@ public class BootTests
 			pages[p].AddComponent<comic_book_page>();
 			for (int i = 1; i <= 3; i++)
 				for (int j = 1; j <= 3; j++)
-					Child("pase1_panel" + i + "_" + j, pages[p]);
+					if (p == 0 || i != 2 || j != 2)	// page 2 has no object for its included panel 2_2
+						Child("pase1_panel" + i + "_" + j, pages[p]);
 		}
 		Func<int, string, bool> shown = (p, panel) => Utility.FindTransform(pages[p].transform, "pase1_panel" + panel).gameObject.active;
 

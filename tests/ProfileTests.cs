@@ -70,6 +70,9 @@ public class ProfileTests
 		p.m_GameCenter.UnlockAchievement(eAchievement.MEDICS);
 		p.m_GameCenterLeaderBoard[3] = 95;
 		p.SavePlayerPrefData();
+		Assert.Equal(500, PlayerPrefs.GetInt("TimeSpentInEachLevelInSec0_3"));
+		Mission(0, 3).SetTimeSpentInEachLevelInSec(600);
+		p.SaveTotalTimeSpentInLevel();
 		Weapon.Instance.m_Weapons[(int)eWeapons.BERETTA].SetWeaponStatus(eStatus.OWNED);
 		Weapon.Instance.m_Weapons[(int)eWeapons.MP7].SetTotalBulletsLeft(90);
 		Weapon.Instance.SaveWeaponPrefData();
@@ -92,7 +95,7 @@ public class ProfileTests
 		Assert.Equal(eGrades.GRADE_A, Mission(0, 3).GetGradeEarned());
 		Assert.Equal(140.5f, Mission(0, 3).GetMissionElapsedTime());
 		Assert.Equal(120, Mission(0, 3).GetBestTimeToCompleteMissionInSecs());
-		Assert.Equal(500, p.GetTotalGamePlayTime());
+		Assert.Equal(600, p.GetTotalGamePlayTime());
 		Assert.Equal(1, p.TotalObjectivesCompleted());
 		Assert.Equal(1, p.m_GameCenterAchievement[(int)eAchievement.MEDICS]);
 		Assert.Equal(95, p.m_GameCenterLeaderBoard[3]);
