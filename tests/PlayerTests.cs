@@ -207,7 +207,7 @@ public class PlayerTests
 		Host.RunFrame(0.02f);
 		player.OnHurt(30, new Vector3(0, 0, -10), "none", eDamageType.DT_BULLET, Vector3.zero);
 		manager.weaponsInUse[0].GetComponent<WeaponBase>().SetTotalBulletsLeft(77);
-		PlayerData.Instance.m_FantasyData[0].m_MissionData[0].SetTimeSpentInEachLevelInSec(300);
+		Mission().SetTimeSpentInEachLevelInSec(300);
 		PlayerData.Instance.SaveCheckPoint("cp_2");
 		Assert.Equal(300, PlayerPrefs.GetInt("TimeSpentInEachLevelInSec0_0"));
 		Assert.Equal(90, PlayerPrefs.GetInt("PlayerHealth"));

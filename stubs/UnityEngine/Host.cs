@@ -97,15 +97,21 @@ namespace UnityEngine
 			Application.platform = Application.DefaultPlatform();
 			LevelsLoaded.Clear();
 			QuitRequested = false;
+			ClearGui();
+			WwwRequests.Clear();
+			MoviesPlayed.Clear();
+			Resources.s_templates.Clear();
+			QualitySettings.SetQualityLevel(QualitySettings.DefaultLevel);
+		}
+
+		// Forgets what OnGUI drew and restores the GUI colour, before each frame's OnGUI and on Reset.
+		static void ClearGui()
+		{
 			GuiLabels.Clear();
 			GuiTextures.Clear();
 			GuiTextureColors.Clear();
 			GuiTextureRects.Clear();
 			GUI.color = Color.white;
-			WwwRequests.Clear();
-			MoviesPlayed.Clear();
-			Resources.s_templates.Clear();
-			QualitySettings.SetQualityLevel(QualitySettings.DefaultLevel);
 		}
 
 		// Destroys every object not kept by DontDestroyOnLoad, as loading a level does, and
@@ -151,11 +157,7 @@ namespace UnityEngine
 							else if (c is AudioSource s && s.enabled) s.Advance(deltaTime);
 						}
 				Call("LateUpdate");
-				GuiLabels.Clear();
-				GuiTextures.Clear();
-				GuiTextureColors.Clear();
-				GuiTextureRects.Clear();
-				GUI.color = Color.white;
+				ClearGui();
 				Call("OnGUI");
 				RunDestroys();
 			}
