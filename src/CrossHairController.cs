@@ -81,18 +81,18 @@ public class CrossHairController : MonoBehaviour
 		Camera guiCamera = m_GUICamera.camera;
 		
 		// assign the gameobject
-		m_crosshair = gameObject.GetComponent<EZScreenPlacement>() as EZScreenPlacement;
-		m_bottom = m_bottomObject.GetComponent<EZScreenPlacement>() as EZScreenPlacement;
-		m_cross = m_crossObject.GetComponent<EZScreenPlacement>() as EZScreenPlacement;
-		m_left = m_leftObject.GetComponent<EZScreenPlacement>() as EZScreenPlacement;
-		m_right = m_rightObject.GetComponent<EZScreenPlacement>() as EZScreenPlacement;
-		m_top = m_topObject.GetComponent<EZScreenPlacement>() as EZScreenPlacement;
+		m_crosshair = gameObject.GetComponent<EZScreenPlacement>();
+		m_bottom = m_bottomObject.GetComponent<EZScreenPlacement>();
+		m_cross = m_crossObject.GetComponent<EZScreenPlacement>();
+		m_left = m_leftObject.GetComponent<EZScreenPlacement>();
+		m_right = m_rightObject.GetComponent<EZScreenPlacement>();
+		m_top = m_topObject.GetComponent<EZScreenPlacement>();
 		
-		m_bottomButton = m_bottomObject.GetComponent<UIButton>() as UIButton;
-		m_crossButton = m_crossObject.GetComponent<UIButton>() as UIButton;
-		m_leftButton = m_leftObject.GetComponent<UIButton>() as UIButton;
-		m_rightButton = m_rightObject.GetComponent<UIButton>() as UIButton;
-		m_topButton = m_topObject.GetComponent<UIButton>() as UIButton;
+		m_bottomButton = m_bottomObject.GetComponent<UIButton>();
+		m_crossButton = m_crossObject.GetComponent<UIButton>();
+		m_leftButton = m_leftObject.GetComponent<UIButton>();
+		m_rightButton = m_rightObject.GetComponent<UIButton>();
+		m_topButton = m_topObject.GetComponent<UIButton>();
 		
 		// initialize screen placement
 		m_crosshair.renderCamera = guiCamera;
@@ -157,8 +157,8 @@ public class CrossHairController : MonoBehaviour
 		
 		m_player = GameObject.Find("Player");
 		
-		m_wManager = GameObject.FindGameObjectWithTag("WeaponManager").GetComponent<WeaponManager>() as WeaponManager;
-		m_wBase = m_wManager.weaponsInUse[m_wManager.weaponToSelect].GetComponent<WeaponBase>() as WeaponBase;
+		m_wManager = GameObject.FindGameObjectWithTag("WeaponManager").GetComponent<WeaponManager>();
+		m_wBase = m_wManager.weaponsInUse[m_wManager.weaponToSelect].GetComponent<WeaponBase>();
 		
 		m_lastMouseSpeed = Input.mousePosition;
 
@@ -296,7 +296,7 @@ public class CrossHairController : MonoBehaviour
 		{
 			if(m_wManager.GtEnemyOnTarget() != null)
 			{
-				EnemyDamage enemyDmg = m_wManager.GtEnemyOnTarget().GetComponent<EnemyDamage>() as EnemyDamage;
+				EnemyDamage enemyDmg = m_wManager.GtEnemyOnTarget().GetComponent<EnemyDamage>();
 				if(enemyDmg.GetHealth() > 0)
 				{
 					m_bottomButton.SetColor(Color.red);

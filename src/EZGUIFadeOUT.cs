@@ -31,7 +31,7 @@ public class EZGUIFadeOUT : MonoBehaviour {
 
 	void Start () 
 	{
-		compSpriteTxt = GetComponent<SpriteText>() as SpriteText;
+		compSpriteTxt = GetComponent<SpriteText>();
 		if(compSpriteTxt != null)
 		{
 			max_val = 1;
@@ -39,7 +39,7 @@ public class EZGUIFadeOUT : MonoBehaviour {
 		}
 		
 		
-		buttonComp = GetComponent<UIButton>() as UIButton;
+		buttonComp = GetComponent<UIButton>();
 		if(buttonComp != null)
 		{
 			max_val = 1;

@@ -387,9 +387,9 @@ public class GameCenter
 	{
 		PlayerData.Instance.m_GameCenterAchievement[(int)id] = 1;
 
-		Globals.DEBUG_LOG("GameCenter .......   UnlockAchievement()...........!" + id + " Achievement name>>"+ ((eAchievement)id) );
+		Globals.DEBUG_LOG("GameCenter .......   UnlockAchievement()...........!" + id + " Achievement name>>"+ id );
 		
-		ClariticsManager.Instance.NotifyAchievement(ClariticsManager.Instance.SessionId, 10, "" + (eAchievement)id );
+		ClariticsManager.Instance.NotifyAchievement(ClariticsManager.Instance.SessionId, 10, "" + id );
 		
 		if(Globals.gFlurry)
 		{

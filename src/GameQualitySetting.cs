@@ -26,7 +26,7 @@ public class GameQualitySetting : MonoBehaviour {
 		
 		
 		PlayerData.Instance.m_Device_Name = DeviceModel;
-		PlayerData.Instance.m_QualityLevel = "" + QualityLevelNames[QualitySettings.GetQualityLevel()];
+		PlayerData.Instance.m_QualityLevel = QualityLevelNames[QualitySettings.GetQualityLevel()];
 		
 	}
 	

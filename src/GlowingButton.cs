@@ -49,7 +49,7 @@ public class GlowingButton : MonoBehaviour {
 		}
 		// The checks run in order and each one overwrites the range, so with several components
 		// the last one found wins; for example, a progress bar keeps 0.7 to 1.0.
-		compProgressBar= this.GetComponent<UIProgressBar>() as UIProgressBar;
+		compProgressBar= this.GetComponent<UIProgressBar>();
 		if(compProgressBar != null)
 		{
 			max_val = 1.0f;

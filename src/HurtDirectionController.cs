@@ -27,8 +27,8 @@ public class HurtDirectionController : MonoBehaviour {
 		Camera camGUI = m_GUICamera.camera;
 		m_player = GameObject.Find("Player");
 		m_weaponCamera = GameObject.FindWithTag("WeaponCamera");
-		m_PlayerHurtDirection = (EZScreenPlacement)this.gameObject.GetComponent<EZScreenPlacement>();
-		m_PlayerHurtDirectionButton = gameObject.GetComponent<UIButton>() as UIButton;
+		m_PlayerHurtDirection = this.gameObject.GetComponent<EZScreenPlacement>();
+		m_PlayerHurtDirectionButton = gameObject.GetComponent<UIButton>();
 		m_PlayerHurtDirection.renderCamera = camGUI;
 		m_PlayerHurtDirectionButton.renderCamera = camGUI;
 		m_alphaDirection = 1.0f;
@@ -76,8 +76,8 @@ public class HurtDirectionController : MonoBehaviour {
 			this.renderer.enabled = false;
 		}
 		//Finding x,y co=ordinate from theta
-		m_PlayerHurtDirection.screenPos.x = -1 * (Screen.width*0.3f) * Mathf.Sin(((Mathf.PI/180f))*anticlockwiseAngle);//finding the x coordinate
-		m_PlayerHurtDirection.screenPos.y = Screen.height*0.3f * Mathf.Cos(((Mathf.PI/180f))*anticlockwiseAngle);//finding the y coordinate
+		m_PlayerHurtDirection.screenPos.x = -1 * (Screen.width*0.3f) * Mathf.Sin(Mathf.Deg2Rad*anticlockwiseAngle);//finding the x coordinate
+		m_PlayerHurtDirection.screenPos.y = Screen.height*0.3f * Mathf.Cos(Mathf.Deg2Rad*anticlockwiseAngle);//finding the y coordinate
 		this.gameObject.transform.localEulerAngles = new Vector3(0,0,anticlockwiseAngle);
 		m_PlayerHurtDirection.PositionOnScreen();
 	}

@@ -36,7 +36,7 @@ public class IABAndroidEventListener : MonoBehaviour
 		if(go!=null)
 		{
 			
-			Globals.DEBUG_LOG(""+go.name);
+			Globals.DEBUG_LOG(go.name);
 			
 			obj_menuController = go.GetComponent<MenuController>();
 		}
@@ -140,7 +140,7 @@ public class IABAndroidEventListener : MonoBehaviour
 			if(go!=null)
 			{
 				
-				Globals.DEBUG_LOG(""+go.name);
+				Globals.DEBUG_LOG(go.name);
 				
 				obj_menuController = go.GetComponent<MenuController>();
 			}
@@ -179,7 +179,7 @@ public class IABAndroidEventListener : MonoBehaviour
 			if(go!=null)
 			{
 				
-				Globals.DEBUG_LOG(""+go.name);
+				Globals.DEBUG_LOG(go.name);
 				
 				obj_menuController = go.GetComponent<MenuController>();
 			}
@@ -221,7 +221,7 @@ public class IABAndroidEventListener : MonoBehaviour
 			if(go!=null)
 			{
 				
-				Globals.DEBUG_LOG(""+go.name);
+				Globals.DEBUG_LOG(go.name);
 				
 				obj_menuController = go.GetComponent<MenuController>();
 			}

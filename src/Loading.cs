@@ -14,8 +14,7 @@ public class Loading : MonoBehaviour
 	public void Start()
 	{
 		Globals.DEBUG_LOG(">>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>::Showing Loading        ");
-		TextAsset textAsset = loading_text;
-		string[] loadingText = textAsset.text.Split('\n');
+		string[] loadingText = loading_text.text.Split('\n');
 		string[] content = null;
 		
 		if(loadingText.Length > 1 && loadingText[1]!=string.Empty)
@@ -89,9 +88,7 @@ public class Loading : MonoBehaviour
 	
 	private void ChangeLogo(Languages lang,string logoname)
 	{
-		GameObject obj = null;
-		
-		obj = Utility.FindTransform(transform, logoname, false).gameObject;
+		GameObject obj = Utility.FindTransform(transform, logoname, false).gameObject;
 
 		Globals.DEBUG_LOG("logo::" + obj.name);
 		// Deactivating the parent hides every logo variant; the _en child is then switched back

@@ -70,7 +70,7 @@ public class PlayTrailer_2 : MonoBehaviour {
 		if(Globals.gPlayheaven)
 		{
 			Globals.DEBUG_LOG("Playhaven gameobject loaded PlayHavenManager_and !");
-			GameObject plihavenInstance = GameObject.Instantiate(Utility.LoadResource("SDK_Prefabs/PlayHavenManager_and", LoadAssetBundles.abResources)) as GameObject;
+			GameObject.Instantiate(Utility.LoadResource("SDK_Prefabs/PlayHavenManager_and", LoadAssetBundles.abResources));
 		}
 		//============================================================================================
 

@@ -227,7 +227,7 @@ public class PlayerData
 		//Multiplayer -> Tutrorial pop-up screen for in-game power Object
 		m_IngameTutorialScreenCnt = new int[5];
 		for(int i=0;i<5; i++)
-			m_IngameTutorialScreenCnt[(int)i] = 0;
+			m_IngameTutorialScreenCnt[i] = 0;
 
         // Sized by eItemsTypes.ITEMS_MAX, so each item type's integer value is its index.
         m_ItemsAvaliable = new int[(int)eItemsTypes.ITEMS_MAX];
@@ -244,7 +244,7 @@ public class PlayerData
 			m_TutorialModeActive = false;
 			// Writes TutorialMode as nonzero, so this branch runs only on a launch where the key
 			// was still zero.
-			PlayerPrefs.SetInt("TutorialMode", (int)123);
+			PlayerPrefs.SetInt("TutorialMode", 123);
 		}else{
 			m_TutorialModeActive = false;
 		}
@@ -1025,7 +1025,7 @@ public class PlayerData
 		Globals.DEBUG_LOG("SavePlayerCheckPointPrefData");
 		
 		// Any nonzero FirstLaunch makes the next constructor run take the LoadPlayerPrefData path.
-		m_FirstLaunch = (int)555;
+		m_FirstLaunch = 555;
 		
 		PlayerPrefs.SetFloat("PrefVersionNo", 0.01f);
 		PlayerPrefs.SetInt("FirstLaunch",m_FirstLaunch);
@@ -1127,7 +1127,7 @@ public class PlayerData
 	{
 		Globals.DEBUG_LOG("SavePlayerPref");
 		
-		m_FirstLaunch = (int)555;
+		m_FirstLaunch = 555;
 		
 		PlayerPrefs.SetFloat("PrefVersionNo", 0.01f);
 		PlayerPrefs.SetInt("FirstLaunch",m_FirstLaunch);
@@ -1518,7 +1518,7 @@ public class PlayerData
 			string[] s = line.Split(',');
 			// Each column is applied to the cell chosen by parsing the fantasy and mission names,
 			// so every line needs at least nine fields or the index read throws.
-			m_FantasyData[(int)System.Enum.Parse(typeof(eFantasy), s[0])].m_MissionData[(int)System.Enum.Parse(typeof(eMissions), s[1])].SetRecommenedWeaponName((eWeapons)(int)System.Enum.Parse(typeof(eWeapons), s[2]));
+			m_FantasyData[(int)System.Enum.Parse(typeof(eFantasy), s[0])].m_MissionData[(int)System.Enum.Parse(typeof(eMissions), s[1])].SetRecommenedWeaponName((eWeapons)System.Enum.Parse(typeof(eWeapons), s[2]));
 			m_FantasyData[(int)System.Enum.Parse(typeof(eFantasy), s[0])].m_MissionData[(int)System.Enum.Parse(typeof(eMissions), s[1])].SetTimeAllotedToFinishMission(System.Convert.ToInt32(s[4]));
 			m_FantasyData[(int)System.Enum.Parse(typeof(eFantasy), s[0])].m_MissionData[(int)System.Enum.Parse(typeof(eMissions), s[1])].SetTotalCollectablesInMission(System.Convert.ToInt32(s[5]));
 			m_FantasyData[(int)System.Enum.Parse(typeof(eFantasy), s[0])].m_MissionData[(int)System.Enum.Parse(typeof(eMissions), s[1])].SetTotalEnemiesInTheMission(System.Convert.ToInt32(s[6]));

@@ -14,9 +14,7 @@ public static class Utility
 
     public static Transform FindTransform(Transform parent, string name, bool bLogError = false)
     {
-        Transform t = FindTransformRec(parent, name);
-
-        return t;
+        return FindTransformRec(parent, name);
     }
 
     public static Transform FindTransform(GameObject parent, string name, bool bLogError = false)

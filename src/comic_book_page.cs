@@ -242,7 +242,7 @@ public class comic_book_page : MonoBehaviour {
     private void AddGO(int iPanelNo, int iPanelmsgs)
     {
         string tmpStr = PanelStrName + iPanelNo + "_" + iPanelmsgs;
-        GameObject tmpGo = GameObject.Find("" + tmpStr);
+        GameObject tmpGo = GameObject.Find(tmpStr);
         if (tmpGo != null)
         {
             paseObjectsCount = paseObjectsCount + 1;
@@ -255,7 +255,7 @@ public class comic_book_page : MonoBehaviour {
     {
 
         string tmpStr = PanelStrName + iPanelNo + "_" + iPanelmsgs;
-        GameObject tmpGo = GameObject.Find("" + tmpStr);
+        GameObject tmpGo = GameObject.Find(tmpStr);
         if (tmpGo != null)
         {
             tmpGo.SetActiveRecursively(false);
