@@ -52,10 +52,10 @@ public class CrossHairController : MonoBehaviour
 	protected UIButton m_topButton;
 	
 	/// <summary>
-	/// Pointer position at the previous sample, not a speed; the distance from it is the travel
-	/// that feeds the spread.
+	/// Pointer position at the previous sample; the distance from it is the travel that feeds the
+	/// spread.
 	/// </summary>
-	protected Vector3	m_lastMouseSpeed;
+	protected Vector3	m_lastMousePosition;
 	
 	protected float		MIN_CROSSHAIR_DISPLACEMENT = 0;
 	
@@ -160,7 +160,7 @@ public class CrossHairController : MonoBehaviour
 		m_wManager = GameObject.FindGameObjectWithTag("WeaponManager").GetComponent<WeaponManager>();
 		m_wBase = m_wManager.weaponsInUse[m_wManager.weaponToSelect].GetComponent<WeaponBase>();
 		
-		m_lastMouseSpeed = Input.mousePosition;
+		m_lastMousePosition = Input.mousePosition;
 
 		m_isActive = true;
 		showCrossHair();
@@ -180,7 +180,7 @@ public class CrossHairController : MonoBehaviour
 	public void resetCrosshair()
 	{
 		m_crosshairDisplacement = 0;
-		m_lastMouseSpeed = Input.mousePosition;
+		m_lastMousePosition = Input.mousePosition;
 	}
 	
 	// Update is called once per frame
@@ -207,7 +207,7 @@ public class CrossHairController : MonoBehaviour
 					
 					if(t_tp == TouchPhase.Began)
 					{
-						m_lastMouseSpeed = Input.mousePosition;
+						m_lastMousePosition = Input.mousePosition;
 					}
 					else if(t_tp == TouchPhase.Ended || t_tp == TouchPhase.Canceled)
 					{
@@ -215,20 +215,20 @@ public class CrossHairController : MonoBehaviour
 					else if(t_tp == TouchPhase.Moved)
 					{
 						if(m_wBase.IsAimModeOn())
-							m_crosshairDisplacement += (Input.mousePosition - m_lastMouseSpeed).magnitude * Time.deltaTime * MAX_CROSSHAIR_AIM_DISPLACEMENT_SPEED;
+							m_crosshairDisplacement += (Input.mousePosition - m_lastMousePosition).magnitude * Time.deltaTime * MAX_CROSSHAIR_AIM_DISPLACEMENT_SPEED;
 						else
-							m_crosshairDisplacement += (Input.mousePosition - m_lastMouseSpeed).magnitude * Time.deltaTime * MAX_CROSSHAIR_DISPLACEMENT_SPEED;
-						m_lastMouseSpeed = Input.mousePosition;
+							m_crosshairDisplacement += (Input.mousePosition - m_lastMousePosition).magnitude * Time.deltaTime * MAX_CROSSHAIR_DISPLACEMENT_SPEED;
+						m_lastMousePosition = Input.mousePosition;
 					}
 				}
 			}
 			else
 			{
 				if(m_wBase.IsAimModeOn())
-					m_crosshairDisplacement += (Input.mousePosition - m_lastMouseSpeed).magnitude * Time.deltaTime * MAX_CROSSHAIR_AIM_DISPLACEMENT_SPEED;
+					m_crosshairDisplacement += (Input.mousePosition - m_lastMousePosition).magnitude * Time.deltaTime * MAX_CROSSHAIR_AIM_DISPLACEMENT_SPEED;
 				else
-					m_crosshairDisplacement += (Input.mousePosition - m_lastMouseSpeed).magnitude * Time.deltaTime * MAX_CROSSHAIR_DISPLACEMENT_SPEED;
-				m_lastMouseSpeed = Input.mousePosition;
+					m_crosshairDisplacement += (Input.mousePosition - m_lastMousePosition).magnitude * Time.deltaTime * MAX_CROSSHAIR_DISPLACEMENT_SPEED;
+				m_lastMousePosition = Input.mousePosition;
 			}
 			
 			// Without new motion the spread falls from its cap of 20 to 0 in about 20/30 ≈ 0.67 s.

@@ -144,11 +144,11 @@ public class Globals  {
         UnityEngine.Debug.Log(str + obj);
 #endif
     }
-    public static void LoadTextResource(Languages obj)
+    public static void LoadTextResource(Languages language)
    	{
     
 		string[] resources;
-		switch(obj)
+		switch(language)
 		{
 			case Languages.English:
 				resources = (Utility.LoadResource("ConfigData/lang/text_resource.en",LoadAssetBundles.abMenuPrefabs) as TextAsset).text.Split('\n');

@@ -71,13 +71,13 @@ public class PickupAmmo : PickupBase
 		}
 		// GetVfx may return nothing, so the effect is only configured and placed when an object
 		// comes back.
-		GameObject m_hPickUpAmmoVfx =  EnemyGlobal.gVfxManager.GetVfx(eVfxType.Vfx_PickUpBullet);
+		GameObject hPickUpAmmoVfx =  EnemyGlobal.gVfxManager.GetVfx(eVfxType.Vfx_PickUpBullet);
 		
-		if (m_hPickUpAmmoVfx)
+		if (hPickUpAmmoVfx)
 		{
-			CFX_AutoDestructShuriken script = m_hPickUpAmmoVfx.GetComponent<CFX_AutoDestructShuriken>();
+			CFX_AutoDestructShuriken script = hPickUpAmmoVfx.GetComponent<CFX_AutoDestructShuriken>();
 			script.SetType(3);
-			m_hPickUpAmmoVfx.transform.position = transform.position;
+			hPickUpAmmoVfx.transform.position = transform.position;
 		}
 
 		// Both mission counters go up on every use, including arcade pickups that later respawn.
@@ -127,9 +127,9 @@ public class PickupAmmo : PickupBase
 		// skipped by default.
 		Collider[] hColliders = GetComponentsInChildren<Collider>();
 		
-		foreach(Collider hColleder_ in hColliders)
+		foreach(Collider hCollider in hColliders)
 		{
-			hColleder_.enabled = bState;
+			hCollider.enabled = bState;
 		}
 		
 		Renderer[] hRenderers = GetComponentsInChildren<Renderer>();

@@ -70,9 +70,9 @@ public class PickupCoin : PickupBase
 	{
 		Collider[] hColliders = GetComponentsInChildren<Collider>();
 
-		foreach(Collider hColleder_ in hColliders)
+		foreach(Collider hCollider in hColliders)
 		{
-			hColleder_.enabled = bState;
+			hCollider.enabled = bState;
 		}
 
 		Renderer [] hRenderers = GetComponentsInChildren<Renderer>();

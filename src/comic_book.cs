@@ -25,9 +25,9 @@ public class comic_book : MonoBehaviour {
         go_comicbook.active = true;
 
         MaxComponentsCnt = go_comicbook.transform.GetChildCount();
-        for (int ichik = 0; ichik <= MaxComponentsCnt - 1; ichik++)
+        for (int iChild = 0; iChild <= MaxComponentsCnt - 1; iChild++)
         {
-            tf = go_comicbook.transform.GetChild(ichik);
+            tf = go_comicbook.transform.GetChild(iChild);
             string objName = tf.name;
             if (objName.Contains("msg_display"))
             {
