@@ -89,7 +89,7 @@ public class PlayTrailer_2 : MonoBehaviour {
 		if(Globals.gTapJoy)
 		{
 			// The next two lines are required for AndroidJavaObject
-			JavaVM.AttachCurrentThread();
+			AndroidJNI.AttachCurrentThread();
 			
 			TapjoyPlugin.EnableLogging(true);
 			TapjoyPlugin.SetCallbackHandler("menu");

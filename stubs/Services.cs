@@ -1,7 +1,7 @@
 /*
  * Stand-ins for the outside services the game calls: Google Play billing (IABAndroid,
- * IABAndroidManager), Flurry analytics, PlayHaven rewards, Tapjoy, the Android JNI bridge,
- * Claritics analytics, PlayPhone achievements and scores, and a Cartoon FX effect component.
+ * IABAndroidManager), Flurry analytics, PlayHaven rewards, Tapjoy, Claritics analytics, PlayPhone
+ * achievements and scores, and a Cartoon FX effect component.
  * None touches the network. Billing answers unpaid: it raises no event by itself, only a test's
  * own Raise call does. The analytics and score stand-ins keep what they were sent in public static
  * lists so a run can read it.
@@ -107,14 +107,6 @@ public static class TapjoyPlugin
 	}
 
 	public static void SetUserDefinedColorWithIntValue(int color)
-	{
-	}
-}
-
-// Stands in for the Android JNI bridge; there is no Java VM here.
-public static class JavaVM
-{
-	public static void AttachCurrentThread()
 	{
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: its static services (Time, Input, Screen, Application,
-// PlayerPrefs, Resources, Physics, GUI, Debug, QualitySettings, SystemInfo, iPhoneUtils, WWW,
-// Social). The host sets time and input; what the game asks for is recorded in Host.
+// PlayerPrefs, Resources, Physics, GUI, Debug, QualitySettings, SystemInfo, iPhoneUtils,
+// AndroidJNI, WWW, Social). The host sets time and input; what the game asks for is recorded in Host.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -357,6 +357,14 @@ namespace UnityEngine
 		public static void PlayMovie(string path, Color bgColor, iPhoneMovieControlMode controlMode, iPhoneMovieScalingMode scalingMode)
 		{
 			Host.PlayMovie(path);
+		}
+	}
+
+	// The Android JNI bridge; there is no Java VM here, so attaching does nothing.
+	public static class AndroidJNI
+	{
+		public static void AttachCurrentThread()
+		{
 		}
 	}
 
