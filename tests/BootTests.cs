@@ -1,4 +1,4 @@
-// Starting the game (issue 4): boot, loading screen, language texts, comic-book intro, FPS overlay.
+// Starting the game: boot, loading screen, language texts, comic-book intro, FPS overlay.
 using System;
 using System.IO;
 using System.Reflection;

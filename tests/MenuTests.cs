@@ -1,4 +1,4 @@
-// The menu (issue 5): store purchase events, PlayHaven rewards, credits and the GUI effects.
+// The menu: store purchase events, PlayHaven rewards, credits and the GUI effects.
 using System;
 using System.IO;
 using System.Reflection;

@@ -1,4 +1,4 @@
-// The player's side on a level's objects, run through the stand-in engine's frames (issue 6).
+// The player's side on a level's objects, run through the stand-in engine's frames.
 using System;
 using System.IO;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// The player's profile (issue 3): new game, save and continue, career statistics, achievements and
+// The player's profile: new game, save and continue, career statistics, achievements and
 // scores, bank offers, mission grade and player level.
 using System;
 using System.IO;
