@@ -294,9 +294,9 @@ public class CrossHairController : MonoBehaviour
 		// A targeted enemy at zero health keeps the previous colour.
 		if(!m_wBase.m_CharDamage.BoosterEnabled())
 		{
-			if(m_wManager.GtEnemyOnTarget() != null)
+			if(m_wManager.GetEnemyOnTarget() != null)
 			{
-				EnemyDamage enemyDmg = m_wManager.GtEnemyOnTarget().GetComponent<EnemyDamage>();
+				EnemyDamage enemyDmg = m_wManager.GetEnemyOnTarget().GetComponent<EnemyDamage>();
 				if(enemyDmg.GetHealth() > 0)
 				{
 					m_bottomButton.SetColor(Color.red);

@@ -1,6 +1,6 @@
 /*
  * The player's weapons in use (the object tagged WeaponManager). Awake names it in EnemyGlobal.
- * GtEnemyOnTarget casts a ray from the weapon camera along its view and returns the enemy it meets
+ * GetEnemyOnTarget casts a ray from the weapon camera along its view and returns the enemy it meets
  * first, and dumpData copies each weapon's bullets left into Weapon for the checkpoint.
  */
 using UnityEngine;
@@ -25,7 +25,7 @@ public class WeaponManager : MonoBehaviour
 	/// The object holding EnemyDamage that the crosshair is on, or null when the first thing the ray
 	/// meets is no enemy.
 	/// </summary>
-	public GameObject GtEnemyOnTarget()
+	public GameObject GetEnemyOnTarget()
 	{
 		if(m_weaponCamera == null)
 			m_weaponCamera = GameObject.FindWithTag("WeaponCamera");
